@@ -11,6 +11,10 @@ using System.Collections.Generic;
 public class GCM : MonoBehaviour {
 	
 	string[] SENDER_IDS = new string[]{"YOUR_GCM_SENDER_ID"}; // Project ID
+	/// <summary>
+	/// The address the connection check pings.
+	/// </summary>
+	public string masterServer = "203.0.113.10";
 	string _text = "(null)";
 	string email= " ";
 	void Start()
@@ -32,7 +36,7 @@ public class GCM : MonoBehaviour {
 	}
 	IEnumerator CheckConnectionToMasterServer()
 	{
-		Ping pingMasterServer = new Ping("203.0.113.10");
+		Ping pingMasterServer = new Ping(masterServer);
 		Debug.Log(pingMasterServer.ip);
 		float startTime = Time.time;
 		// Polls every 0.1 s for at most 5 s. Both the wait and the limit use scaled time, so with

@@ -1,4 +1,3 @@
-using GooglePlayGames.OurUtils;
 using GooglePlayGames.BasicApi;
 using UnityEngine.SocialPlatforms;
 
