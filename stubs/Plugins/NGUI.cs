@@ -1,5 +1,6 @@
 // Replacement for NGUI: the widget and tween members the scripts use.
 using UnityEngine;
+using AnimationOrTween;
 
 public class UIWidget : MonoBehaviour
 {
@@ -34,11 +35,11 @@ public class TweenPosition : MonoBehaviour
 	public Vector3 to;
 	public float duration = 1f;
 	float mFactor;
-	int mDirection = 1;
+	Direction mDirection = Direction.Forward;
 
 	void Update ()
 	{
-		mFactor += mDirection * Time.unscaledDeltaTime / duration;
+		mFactor += (int)mDirection * Time.unscaledDeltaTime / duration;
 		if (mFactor <= 0 || mFactor >= 1) {
 			mFactor = mFactor < 0.5f ? 0 : 1;
 			enabled = false;
@@ -46,10 +47,10 @@ public class TweenPosition : MonoBehaviour
 		transform.localPosition = from + (to - from) * mFactor;
 	}
 
-	public void PlayForward () { Play (1); }
-	public void PlayReverse () { Play (-1); }
+	public void PlayForward () { Play (Direction.Forward); }
+	public void PlayReverse () { Play (Direction.Reverse); }
 
-	void Play (int direction)
+	void Play (Direction direction)
 	{
 		mDirection = direction;
 		enabled = true;
