@@ -15,6 +15,7 @@ public static class Program
 	{
 		Scenes.Register ();
 		Host.Load (0);
+		Host.Frame ();
 		string line;
 		while ((line = Console.ReadLine ()) != null)
 			Do (line);
@@ -39,7 +40,7 @@ public static class Program
 			case "resume": Controller ().pause = false; Host.Frame (); break;
 			case "reset": Controller ().reset = true; Host.Frame (); break;
 			case "call": Call (w [1], w [2], w.Skip (3).ToArray ()); break;
-			case "scene": Host.Load (w [1]); break;
+			case "scene": Host.Load (w [1]); Host.Frame (); break;
 			case "show": Show (); break;
 			default: Console.WriteLine ("unknown command: " + line); break;
 			}

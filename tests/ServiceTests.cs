@@ -64,7 +64,7 @@ public class ServiceTests : GameTest
 
 		Host.Clear ();
 		Scenes.Register ();
-		Do ("scene Menu");
+		Host.Load ("Menu");
 		Find<GCM> ("GCM").masterServer = "not-an-address";
 		Do ("wait 4.9");
 		Assert.Equal (0, Count ("no connection"));
