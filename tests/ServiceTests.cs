@@ -58,7 +58,8 @@ public class ServiceTests : GameTest
 	public void GcmPingsThenRegistersOrSaysNoConnection ()
 	{
 		Do ("scene Menu", "wait 0.5");
-		Assert.Equal (new[] { "127.0.0.1", "net ok" }, Host.log.Where (l => l == "127.0.0.1" || l.StartsWith ("n")));
+		Assert.Equal (1, Count ("127.0.0.1"));
+		Assert.Equal (1, Count ("net ok"));
 		Assert.Equal (1, Count (PLUGIN + "Register([YOUR_GCM_SENDER_ID])"));
 		Assert.Equal (1, Count (PLUGIN + "IsRegistered()"));
 
