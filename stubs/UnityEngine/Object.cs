@@ -20,7 +20,6 @@ namespace UnityEngine
 		public static implicit operator bool (Object o) { return !Dead (o); }
 		public override bool Equals (object o) { return ReferenceEquals (this, o); }
 		public override int GetHashCode () { return base.GetHashCode (); }
-		public override string ToString () { return name; }
 		internal object Clone () { return MemberwiseClone (); }
 
 		/// <summary>

@@ -5,11 +5,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Collider2D : Behaviour
+	public abstract class Collider2D : Behaviour
 	{
 		public bool isTrigger;
-		internal virtual Vector2 min { get { return transform.position; } }
-		internal virtual Vector2 max { get { return transform.position; } }
+		internal abstract Vector2 min { get; }
+		internal abstract Vector2 max { get; }
 	}
 
 	public class BoxCollider2D : Collider2D
