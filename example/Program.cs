@@ -38,7 +38,7 @@ public static class Program
 			case "release": Host.Key ((KeyCode)Enum.Parse (typeof(KeyCode), w [1]), false); break;
 			case "pause": Controller ().pause = true; Host.Frame (); break;
 			case "resume": Controller ().pause = false; Host.Frame (); break;
-			case "reset": Controller ().reset = true; Host.Frame (); break;
+			case "reset": Controller ().reset = true; Host.Frame (); Host.Frame (); break;
 			case "call": Call (w [1], w [2], w.Skip (3).ToArray ()); break;
 			case "scene": Host.Load (w [1]); Host.Frame (); break;
 			case "show": Show (); break;
