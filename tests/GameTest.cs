@@ -12,6 +12,11 @@ public abstract class GameTest
 {
 	protected GameTest ()
 	{
+		Restart ();
+	}
+
+	protected static void Restart ()
+	{
 		Host.Clear ();
 		Scenes.Register ();
 	}

@@ -48,8 +48,7 @@ public class RunTests : GameTest
 	{
 		float[] reached = new float[2];
 		for (int run = 0; run < 2; run++) {
-			Host.Clear ();
-			Scenes.Register ();
+			Restart ();
 			Do ("scene InGame", run == 1 ? "key RightArrow" : "wait 0", "touch 600 200", "wait 2");
 			reached [run] = GameObject.Find ("Player").transform.position.x + 5;
 		}

@@ -63,8 +63,7 @@ public class ServiceTests : GameTest
 		Assert.Equal (1, Count (PLUGIN + "Register([YOUR_GCM_SENDER_ID])"));
 		Assert.Equal (1, Count (PLUGIN + "IsRegistered()"));
 
-		Host.Clear ();
-		Scenes.Register ();
+		Restart ();
 		Host.Load ("Menu");
 		Find<GCM> ("GCM").masterServer = "not-an-address";
 		Do ("wait 4.9");
