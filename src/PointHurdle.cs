@@ -34,7 +34,7 @@ public class PointHurdle : MonoBehaviour {
 			i = 0;
 		}
 		if(_player.levelHurdle >= 2){
-			i = Random.Range (0, 1);
+			i = Random.Range (0, 2);
 		}
 		if (i == 0) {
 			hurdle.CloneObjec ();

@@ -41,11 +41,12 @@ public abstract class GameTest
 	/// <summary>Keeps tapping until the runner passes a PointHurdle and a hurdle is placed.</summary>
 	protected static GameObject RunToHurdle ()
 	{
-		for (int frame = 0; Count ("Clone hurdle") == 0; frame++) {
+		HurdleController pool = Find<HurdleController> ("HurdleController");
+		for (int frame = 0; !pool.listHurdle.Any (h => h.activeSelf); frame++) {
 			if (frame % 4 == 0)
 				Host.Touch (600, 200);
 			Host.Frame ();
 		}
-		return Find<HurdleController> ("HurdleController").listHurdle.First (h => h.activeSelf);
+		return pool.listHurdle.First (h => h.activeSelf);
 	}
 }

@@ -169,6 +169,25 @@ public class RunTests : GameTest
 		hurdle.transform.position = GameObject.Find ("Player").transform.position - new Vector3 (15.1f, 0);
 		Do ("wait 0.02");
 		Assert.False (hurdle.activeSelf);
+
+		// From hurdle level 2 on, a pass places a hurdle at random: all 30 of 30 passes placing one
+		// comes once in a billion runs.
+		MovePlayer move = Find<MovePlayer> ("Player");
+		move.enabled = false;
+		move.moveBG = 9;
+		HurdleController pool = Find<HurdleController> ("HurdleController");
+		float point = ((PointHurdle)Object.FindObjectOfType (typeof(PointHurdle))).transform.position.x;
+		int passed = Count ("Clone hurdle"), placed = 0;
+		for (int pass = 0; pass < 30; pass++) {
+			foreach (float x in new[] { point - 5, point }) {
+				move.transform.position = new Vector3 (x, -1);
+				Do ("wait 0.02");
+			}
+			placed += pool.listHurdle.Count (h => h.activeSelf);
+			pool.listHurdle.ForEach (h => h.SetActive (false));
+		}
+		Assert.Equal (30, Count ("Clone hurdle") - passed);
+		Assert.InRange (placed, 1, 29);
 	}
 
 	[Fact]
