@@ -87,6 +87,7 @@ public class ShareManager : MonoBehaviour
         tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         tex.Apply();
         byte[] screenshot = tex.EncodeToPNG();
+        Destroy(tex);
 
 		// Each share overwrites the same file, and the Java side receives its path.
 		File.WriteAllBytes(Application.persistentDataPath + "/screenshot.png", screenshot);

@@ -55,7 +55,13 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static void Destroy (Object obj) { Host.Kill ((GameObject)obj); }
+		public static void Destroy (Object obj)
+		{
+			if (obj is GameObject)
+				Host.Kill ((GameObject)obj);
+			else
+				obj.destroyed = true;
+		}
 
 		/// <summary>
 		/// Keeps the root object of the given object or component across scene loads.
