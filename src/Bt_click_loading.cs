@@ -48,7 +48,7 @@ public class Bt_click_loading : MonoBehaviour {
 		
 		// Loads in the background while the label shows. By default Unity switches to the scene
 		// when loading finishes.
-		AsyncOperation asyncOperation = Application.LoadLevelAsync(level);
+		Application.LoadLevelAsync(level);
 		
 		yield return null;
 	}
