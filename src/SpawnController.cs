@@ -65,13 +65,13 @@ public class SpawnController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// ig picks the background layer, 1 to 3, and any other value places nothing. The break stops
+	/// bgLayer picks the background layer, 1 to 3, and any other value places nothing. The break stops
 	/// after the first free piece.
 	/// </summary>
-	public void CloneBg1 (Transform trans ,int ig) {
+	public void CloneBg1 (Transform trans ,int bgLayer) {
 		
 		for (int i = 0; i < max; i += 1) {
-			if(ig == 1){
+			if(bgLayer == 1){
 				if(Array_Bg_1[i].activeSelf == false){
 					Array_Bg_1[i].transform.position = new Vector3(trans.transform.position.x,0f, 1f);
 					Array_Bg_1[i].SetActive(true);
@@ -79,7 +79,7 @@ public class SpawnController : MonoBehaviour {
 				}
 			}
 
-			if(ig == 2){
+			if(bgLayer == 2){
 				if(Array_Bg_2[i].activeSelf == false){
 					Array_Bg_2[i].transform.position = new Vector3(trans.transform.position.x,0f, 1f);
 					Array_Bg_2[i].SetActive(true);
@@ -87,7 +87,7 @@ public class SpawnController : MonoBehaviour {
 				}
 			}
 
-			if(ig == 3){
+			if(bgLayer == 3){
 				if(Array_Bg_3[i].activeSelf == false){
 					Array_Bg_3[i].transform.position = new Vector3(trans.transform.position.x,0f, 1f);
 					Array_Bg_3[i].SetActive(true);
